@@ -44,8 +44,13 @@ class Program
             using (FileStream fs = new FileStream(filePath, FileMode.Append))
             {
                 long bytesToAdd = targetSizeInBytes - currentSize;
-                byte[] emptyData = new byte[bytesToAdd];
-                fs.Write(emptyData, 0, emptyData.Length);
+                byte[] emptyData = new byte[Math.Min(bytesToAdd, 1024 * 1024)];
+                while (bytesToAdd > 0)
+                {
+                    int count = (int)Math.Min(bytesToAdd, emptyData.Length);
+                    fs.Write(emptyData, 0, count);
+                    bytesToAdd -= count;
+                }
             }
 
             Console.WriteLine($"Файл успешно увеличен до {targetSizeInMB} МБ.");

@@ -33,6 +33,14 @@ public class ProgramTests : IDisposable
     }
 
     [Fact]
+    public void GrowsFileBeyondLargestArray()
+    {
+        File.WriteAllBytes(path, new byte[] { 1, 2, 3 });
+        Assert.Contains("Файл успешно увеличен до 2048 МБ.", Run(path + "\n2048\n"));
+        Assert.Equal(2048L * 1024 * 1024, new FileInfo(path).Length);
+    }
+
+    [Fact]
     public void RefusesEmptyPath()
     {
         Assert.Contains("Файл не найден.", Run("\n"));
@@ -58,7 +66,10 @@ public class ProgramTests : IDisposable
     public void ReportsWriteErrorAndLeavesFileAsItWas()
     {
         File.WriteAllBytes(path, new byte[] { 1, 2, 3 });
-        Assert.Contains("Произошла ошибка:", Run(path + "\n4096\n"));
+        using (new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.None))
+        {
+            Assert.Contains("Произошла ошибка:", Run(path + "\n2\n"));
+        }
         Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(path));
     }
 }
